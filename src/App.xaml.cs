@@ -1,0 +1,5 @@
+namespace GazeDataAnalyzer;
+
+public partial class App : System.Windows.Application
+{
+}

@@ -30,12 +30,15 @@ public class CSVManager
         }
     }
 
-    public static void CSVWrite(System.Collections.Generic.List<string[]> writeDatas,string writeDataPath = "write_data.csv",string encoding = "utf-8",bool isAppend = false)
+    /// <summary>
+    /// Returns false when nothing, or only part of the rows, could be written.
+    /// </summary>
+    public static bool CSVWrite(System.Collections.Generic.List<string[]> writeDatas,string writeDataPath = "write_data.csv",string encoding = "utf-8",bool isAppend = false)
     {
 
         // Lets GetEncoding accept code-page names beyond the built-in UTF and ASCII set.
         System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
-        // Any failure, including an unknown encoding name, is swallowed.
+        // Any failure, including an unknown encoding name or a missing folder, returns false.
         try
         {
             using (System.IO.StreamWriter writer = new System.IO.StreamWriter(writeDataPath, isAppend, System.Text.Encoding.GetEncoding(encoding)))
@@ -47,7 +50,8 @@ public class CSVManager
                     writer.WriteLine(string.Join(",", write_data));
                 }
               }
+            return true;
         }
-        catch (System.Exception) { }
+        catch (System.Exception) { return false; }
     }
 }

@@ -46,7 +46,8 @@ public partial class MainWindow : System.Windows.Window
     }
 
     /// <summary>
-    /// Writes a header and one row per test to data/result.csv, then links the file in a dialog.
+    /// Writes a header and one row per test to data/result.csv, then links the file in a dialog
+    /// that tells whether it was saved.
     /// </summary>
     private void Save_Click(object sender, System.Windows.RoutedEventArgs e)
     {
@@ -59,8 +60,8 @@ public partial class MainWindow : System.Windows.Window
         {
             rows.Add(new[] { result.TestCount, result.TestName, result.Present, result.Selected, result.Correctness, result.ResponseTime, result.AOI_Time, result.AOI_Parcentage });
         }
-        CSVManager.CSVWrite(rows, resultPath);
-        CustomMessageBox messageBox = new CustomMessageBox("The results were saved.", new System.Uri(resultPath).AbsoluteUri, resultPath, null) { Owner = this };
+        bool saved = CSVManager.CSVWrite(rows, resultPath);
+        CustomMessageBox messageBox = new CustomMessageBox(saved ? "The results were saved." : "The results could not be saved.", new System.Uri(resultPath).AbsoluteUri, resultPath, null) { Owner = this };
         messageBox.ShowDialog();
     }
 }

@@ -17,7 +17,7 @@ public class CsvManagerTests
     {
         string dir = NewDir();
         CSVManager.CSVRead(dir, "out.csv");
-        CSVManager.CSVWrite(new System.Collections.Generic.List<string[]> { new[] { "a", "b\\nc" } }, dir + "/out.csv");
+        Xunit.Assert.True(CSVManager.CSVWrite(new System.Collections.Generic.List<string[]> { new[] { "a", "b\\nc" } }, dir + "/out.csv"));
         CSVManager.CSVWrite(new System.Collections.Generic.List<string[]> { new[] { "1", "2" } }, dir + "/out.csv", "shift_jis", true);
 
         System.Collections.Generic.List<string[]> rows = CSVManager.CSVRead(dir, "out.csv");
@@ -27,10 +27,11 @@ public class CsvManagerTests
     }
 
     [Xunit.Fact]
-    public void UnknownEncodingThrowsNothingAndWritesNoFile()
+    public void FailedWriteThrowsNothingAndReturnsFalse()
     {
         string path = NewDir() + ".csv";
-        CSVManager.CSVWrite(new System.Collections.Generic.List<string[]> { new[] { "a" } }, path, "no-such-encoding");
+        Xunit.Assert.False(CSVManager.CSVWrite(new System.Collections.Generic.List<string[]> { new[] { "a" } }, path, "no-such-encoding"));
         Xunit.Assert.False(System.IO.File.Exists(path));
+        Xunit.Assert.False(CSVManager.CSVWrite(new System.Collections.Generic.List<string[]> { new[] { "a" } }, NewDir() + "/out.csv"));
     }
 }

@@ -9,13 +9,12 @@ class Heatmap
     /// </summary>
     private static int[,] LookupTable(int[,] lut, int radius)
     {
-        int llength = radius;
         for (int y = -radius; y <= radius; y++)
         {
             for (int x = -radius; x <= radius; x++)
             {
-                double llength_cir = System.Math.Sqrt((double)((x * x) + (y * y)));
-                lut[y + llength, x + llength] = (llength_cir <= radius) ? (int)(radius - llength_cir) : 0;
+                double llength_cir = System.Math.Sqrt((x * x) + (y * y));
+                lut[y + radius, x + radius] = (llength_cir <= radius) ? (int)(radius - llength_cir) : 0;
             }
         }
         return lut;

@@ -13,8 +13,8 @@ class Heatmap
         {
             for (int x = -radius; x <= radius; x++)
             {
-                double llength_cir = System.Math.Sqrt((x * x) + (y * y));
-                lut[y + radius, x + radius] = (llength_cir <= radius) ? (int)(radius - llength_cir) : 0;
+                double distance = System.Math.Sqrt((x * x) + (y * y));
+                lut[y + radius, x + radius] = (distance <= radius) ? (int)(radius - distance) : 0;
             }
         }
         return lut;
@@ -46,11 +46,11 @@ class Heatmap
             {
                 for (int jx = -radius; jx <= radius; jx++)
                 {
-                    int llx = x + jx;
-                    int lly = y + jy;
-                    if (llx >= 0 && llx < resolutions[0] && lly >= 0 && lly < resolutions[1])
+                    int pixelX = x + jx;
+                    int pixelY = y + jy;
+                    if (pixelX >= 0 && pixelX < resolutions[0] && pixelY >= 0 && pixelY < resolutions[1])
                     {
-                        img[llx, lly] += lut[jx + radius, jy + radius];
+                        img[pixelX, pixelY] += lut[jx + radius, jy + radius];
                     }
                 }
             }
@@ -63,7 +63,7 @@ class Heatmap
                 // reach warm colours.
                 float v = img[x, y] / insensitivity;
                 int red, green, blue;
-                int llalpha;
+                int alpha;
                 // Ramps blue, cyan, green, yellow, red over 0 to 255. For example, v = 100 gives
                 // green 255 and blue 255 - 36*4 = 111. Pixels with no weight stay fully
                 // transparent.
@@ -99,21 +99,21 @@ class Heatmap
                         green = 0;
                         blue = 0;
                     }
-                    llalpha = colorAlpha;
+                    alpha = colorAlpha;
                 }
                 else
                 {
                     red = 0;
                     green = 0;
                     blue = 0;
-                    llalpha = 0;
+                    alpha = 0;
                 }
                 // Rows are written bottom-up, so y = 0 lands on the last bitmap row. Bytes go
                 // blue, green, red, alpha, matching the Pbgra32 layout.
                 outputBuffer[((resolutions[1] - 1 - y) * resolutions[0] + x) * 4] = (byte)blue;
                 outputBuffer[((resolutions[1] - 1 - y) * resolutions[0] + x) * 4 + 1] = (byte)green;
                 outputBuffer[((resolutions[1] - 1 - y) * resolutions[0] + x) * 4 + 2] = (byte)red;
-                outputBuffer[((resolutions[1] - 1 - y) * resolutions[0] + x) * 4 + 3] = (byte)llalpha;
+                outputBuffer[((resolutions[1] - 1 - y) * resolutions[0] + x) * 4 + 3] = (byte)alpha;
             }
         }
         wrbmp.WritePixels(new System.Windows.Int32Rect(0, 0, wrbmp.PixelWidth, wrbmp.PixelHeight), outputBuffer, wrbmp.BackBufferStride, 0);

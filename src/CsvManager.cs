@@ -21,7 +21,7 @@ public class CSVManager
         using (System.IO.StreamReader sr = new System.IO.StreamReader(readDataPath)){
             while (sr.Peek() > -1)
             {
-                string? read_line = sr.ReadLine();
+                string read_line = sr.ReadLine();
                 // Literal backslash-n sequences become real line breaks before splitting; an empty
                 // line yields one empty field.
                 if(read_line != null)read_data_lines.Add(read_line.Replace("\\n", "\n").Split(delim));
